@@ -1,0 +1,22 @@
+using UnityEngine;
+
+[System.Serializable]
+public  class SM_destroyThisTimed :MonoBehaviour 
+{
+ 	public float destroyTime = 5;
+    public SM_destroyThisTimed()
+    {}
+
+ 	
+ 	public new void  Start ()
+	{ 
+		// Destroys this object destroyTime seconds after Start, 5 by default.
+		Destroy(gameObject, destroyTime); 
+    } 
+    public new void Update()
+    { 
+ 	}
+
+    void Main() { }
+
+}
