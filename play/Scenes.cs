@@ -87,8 +87,7 @@ public static class Scenes
 		GameObject gun1Sound = Sound("Gun1Sound", "RifleShot");
 		GameObject gun2Sound = Sound("Gun2Sound", "SniperShot");
 
-		GameObject mainPlay = Make("MainPlay");
-		GameObject player = Make("Player", mainPlay, tag: "Player");
+		GameObject player = Make("Player", tag: "Player");
 		Add<CharacterController>(player);
 		Add<FPSWalker>(player);
 		PlayerHealth health = Add<PlayerHealth>(player);
@@ -100,8 +99,8 @@ public static class Scenes
 			Add<WeaponScript>(gun).weaponCamera = camera;
 		Add<WeaponManager>(weapons).guns = guns;
 
-		GameObject controls = Make("Controls", mainPlay);
-		GameObject playData = Make("PlayData", mainPlay);
+		GameObject controls = Make("Controls");
+		GameObject playData = Make("PlayData");
 		GameObject waveManager = Make("WaveManager");
 		GameObject pauseMenu = Make("PauseMenu", active: false);
 		GameObject gameOver = Make("GameOver", active: false);
@@ -130,7 +129,7 @@ public static class Scenes
 		health.bloodScreen = Button("BloodScreen", playData, 0, 0, false);
 		health.showBloodSplash = health.showBloodScreen = true;
 		health.GameOverObj = gameOver;
-		health.MainPlayObj = mainPlay;
+		health.MainPlayObj = controls;
 		health.WaveManagerObj = waveManager;
 		GameObject gunDisplay = Button("GunDisplay", playData, 20, 580);
 		Add<ShowSelectedGun>(playData, s => { s.GunDisplay = gunDisplay; s.Weapon0 = Art("Rifle"); s.Weapon1 = Art("MachineGun"); s.Weapon2 = Art("Sniper"); });

@@ -114,7 +114,7 @@ public class JobTests
 		Assert.DoesNotContain(GameObject.all, g => g.name == "Medkit");
 		Run("wait 30");
 		Assert.True(Live("GameOver"));
-		Assert.False(Live("MainPlay") || Live("WaveManager"));
+		Assert.False(Live("Controls") || Live("WaveManager"));
 		Assert.Contains("ad shown", Printed);
 	}
 
