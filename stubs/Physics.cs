@@ -50,7 +50,7 @@ namespace UnityEngine
 			{
 				Vector3 m = origin - c.transform.position;
 				float b = Vector3.Dot(m, d), inside = Vector3.Dot(m, m) - c.radius * c.radius, disc = b * b - inside;
-				if ((layerMask & (1 << c.gameObject.layer)) == 0 || inside <= 0 || disc < 0)
+				if ((layerMask & (1 << c.gameObject.layer)) == 0 || disc < 0)
 					continue;
 				float t = -b - System.MathF.Sqrt(disc);
 				if (t >= 0 && t <= distance && (hit.collider == null || t < hit.distance))
