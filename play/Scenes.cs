@@ -150,21 +150,21 @@ public static class Scenes
 			// The troops aboard the intro's dropship are enemies too, so the wave is not over before Proceed.
 			Add<Enemy>(Make("Paratrooper" + i, Make("Dropship" + i, waves[i], 0, 20, 60), tag: "Enemy")).doNothing = true;
 		}
-		Add<EnemyAI>(Soldier("Soldier1", waves[1], 0, 30, player, bullet));
-		EnemyAnimationController mover = Soldier("Soldier2", waves[1], 10, 40, player, bullet).GetComponent<EnemyAnimationController>();
+		Add<EnemyAI>(EnemyAt("Soldier1", waves[1], 0, 30, player, bullet));
+		EnemyAnimationController mover = EnemyAt("Soldier2", waves[1], 10, 40, player, bullet).GetComponent<EnemyAnimationController>();
 		mover.isMoving = true; mover.moveTo = "MRG_Run"; mover.moveBack = "MRG_Run_back";
 		mover.intialPosition = new Vector3(10, 1, 40); mover.targetPosition = new Vector3(10, 1, 35);
-		Soldier("Soldier3", waves[1], -20, 30, player, bullet);
-		Soldier("Lookout", waves[1], 5, 330, player, bullet, 50);
-		GameObject tank = Soldier("Tank", waves[1], -6, 50, player, bullet, 70);
+		EnemyAt("Soldier3", waves[1], -20, 30, player, bullet);
+		EnemyAt("Lookout", waves[1], 5, 330, player, bullet, 50);
+		GameObject tank = EnemyAt("Tank", waves[1], -6, 50, player, bullet, 70);
 		tank.GetComponent<Collider>().radius = 2;
 		tank.GetComponent<Enemy>().bloodSplash = null;
 		tank.GetComponent<Enemy>().tankExplsoion = explosion;
-		GameObject brought = Soldier("Soldier4", waves[2], 30, 60, player, bullet);
+		GameObject brought = EnemyAt("Soldier4", waves[2], 30, 60, player, bullet);
 		((Behaviour)brought.GetComponentInChildren(typeof(EnemyRaycaster))).enabled = false;
 		Add<MoveTowards>(brought, m => { m.target = new Vector3(15, 1, 40); m.speed = 6; m.isOnEnemy = true; });
-		Soldier("Soldier5", waves[2], -15, 35, player, bullet);
-		Soldier("Soldier6", waves[3], 5, 45, player, bullet);
+		EnemyAt("Soldier5", waves[2], -15, 35, player, bullet);
+		EnemyAt("Soldier6", waves[3], 5, 45, player, bullet);
 		Add<WaveManager>(waveManager, m => { m.Waves = waves; m.NumEenemyWave = new[] { 0, 5, 2, 1 }; m.player = player; m.controls = controls; m.PlayerData = playData; });
 
 		GameObject helicopter = Make("Helicopter", null, 0, 25, 90, "Helicopter");
@@ -205,7 +205,7 @@ public static class Scenes
 	}
 
 	/// <summary>An enemy that turns to the player from its RayPoint and fires bullets when it sees it within range.</summary>
-	static GameObject Soldier(string name, GameObject wave, float x, float z, GameObject player, GameObject bullet, int range = 60)
+	static GameObject EnemyAt(string name, GameObject wave, float x, float z, GameObject player, GameObject bullet, int range = 60)
 	{
 		GameObject e = Make(name, wave, x, 1, z, "Enemy");
 		Add<Collider>(e).radius = 1;
