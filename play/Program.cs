@@ -112,7 +112,7 @@ public static class Program
 		Console.WriteLine($"{go.name} {(go.activeInHierarchy ? "live" : "not live")} tag {go.tag} position {go.transform.position} rotation {go.transform.eulerAngles}");
 		foreach (Component c in go.components.Skip(1))
 		{
-			var fields = c.GetType().GetFields(Engine.Fields).Where(f => f.DeclaringType.IsSubclassOf(typeof(Component)) && !f.FieldType.IsGenericType);
+			var fields = Engine.OwnFields(c.GetType()).Where(f => !f.FieldType.IsGenericType);
 			Console.WriteLine("  " + c.GetType().Name + ": " + string.Join(", ", fields.Select(f => f.Name + " " + Text(f.GetValue(c)))));
 		}
 	}

@@ -27,6 +27,9 @@ namespace UnityEngine
 			public int frame;
 		}
 
+		/// <summary>A component's own fields: those its type declares below Component.</summary>
+		internal static IEnumerable<FieldInfo> OwnFields(Type type) => type.GetFields(Fields).Where(f => f.DeclaringType.IsSubclassOf(typeof(Component)));
+
 		internal static IEnumerable<Component> Live() => GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList();
 
 		public static void Load(string scene)

@@ -41,9 +41,8 @@ namespace UnityEngine
 			GameObject copy = Copy(original as GameObject ?? ((Component)original).gameObject, map);
 			foreach (var pair in map)
 				if (pair.Key is Component c && !(c is Transform))
-					for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
-						foreach (var f in t.GetFields(Engine.Fields | System.Reflection.BindingFlags.DeclaredOnly))
-							f.SetValue(pair.Value, Remap(f.GetValue(c), map));
+					foreach (var f in Engine.OwnFields(c.GetType()))
+						f.SetValue(pair.Value, Remap(f.GetValue(c), map));
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			return map[original];
