@@ -56,7 +56,7 @@ public class Enemy : MonoBehaviour
     public void Update()
     {
 
-        if(!doNothing && isShootingAvailable)
+        if(!doNothing && isShootingAvailable && isEnemyAlive)
             Shooting();
 
         // Die runs every frame while dead, except on the tank path, which disables this component.
@@ -149,7 +149,7 @@ public class Enemy : MonoBehaviour
 
         // Disabling this component stops Update, so the explosion is spawned only once.
         Instantiate(tankExplsoion, transform.position, transform.rotation);
-        gameObject.tag = "";
+        gameObject.tag = "Untagged";
 
         ((Enemy)gameObject.GetComponent(typeof(Enemy))).enabled = false;
 

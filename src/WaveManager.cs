@@ -89,10 +89,12 @@ public  class WaveManager :MonoBehaviour
 		PlayerData.SetActive(val); 
 		
 		// Only an enemy clear sets nextwave; PlayerDie's false status just re-enables the objects.
+		// After the last wave no next one is shown.
 		if (nextwave)
 		{
 				Waves[WaveNum].SetActive(false); 
-                NextWave();
+				if (WaveNum + 1 < Waves.Length)
+					NextWave();
 		}
 	} 
 	

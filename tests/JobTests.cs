@@ -78,6 +78,9 @@ public class JobTests
 		Assert.Equal("MRG_Idle", Playing("Lookout"));
 		Assert.False(Shooting("Lookout"));
 		Assert.True(Get<EnemyAI>("Soldier1").isChasing);
+		// Killed just before its next shot, it fires no more while it dies.
+		Run("wait 3", "click FireBtn", "wait 1.5");
+		Assert.Equal(1, Get<AudioSource>("Soldier1").plays);
 	}
 
 	[Fact]
@@ -134,6 +137,10 @@ public class JobTests
 		Assert.True(Live("Wave2") && Live("Paratrooper2"));
 		Assert.Equal(2, WaveManager.WaveNum);
 		Assert.Equal("Health10", Texture("HealthBar"));
+		// After the last wave is cleared, it is hidden and no wave comes after it.
+		Run("send Wave2 Proceed", "send Soldier4 EnemyDied False", "send Soldier5 EnemyDied False", "wait 2.6", "send Wave3 Proceed", "send Soldier6 EnemyDied False", "wait 2.6");
+		Assert.False(Live("Wave3"));
+		Assert.Equal(3, WaveManager.WaveNum);
 	}
 
 	[Fact]

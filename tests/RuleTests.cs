@@ -65,7 +65,7 @@ public class RuleTests
 	{
 		Start("HelicopterShooting", "wait 0.1", "send Wave1 Proceed", "axis Horizontal -1", "wait 1", "axis Horizontal 0", "click FireBtn", "wait 0.1");
 		Assert.True(Live("TankExplosion(Clone)"));
-		Assert.Equal("", Object("Tank").tag);
+		Assert.Equal("Untagged", Object("Tank").tag);
 		Assert.False(Get<Enemy>("Tank").enabled);
 		Run("wait 1");
 		Assert.Single(GameObject.all, g => g.name == "TankExplosion(Clone)");
