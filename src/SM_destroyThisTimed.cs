@@ -8,12 +8,12 @@ public  class SM_destroyThisTimed :MonoBehaviour
     {}
 
  	
- 	public new void  Start ()
+ 	public void  Start ()
 	{ 
 		// Destroys this object destroyTime seconds after Start, 5 by default.
 		Destroy(gameObject, destroyTime); 
     } 
-    public new void Update()
+    public void Update()
     { 
  	}
 

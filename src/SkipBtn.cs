@@ -25,7 +25,7 @@ public  class SkipBtn :MonoBehaviour
 		DisplayStory = false; 
 	}
 	
-	public new void  Start ()
+	public void  Start ()
 	{ 
 		MusicPlay(); 
 		if (!DisplayStory)
@@ -48,7 +48,7 @@ public  class SkipBtn :MonoBehaviour
 			Story.SetActive(true); 
 		} 
 	} 
- 	public new void  MusicPlay ()
+ 	public void  MusicPlay ()
 	{ 
 		// A Music preference of 0 means music on.
 		if (PlayerPrefs.GetInt("Music") == 0) {
@@ -63,13 +63,13 @@ public  class SkipBtn :MonoBehaviour
 	{ 
 	}
  	
- 	public new void  OnMouseDown ()
+ 	public void  OnMouseDown ()
 	{ 
 		guiTexture.texture = OnClick;
 
 	} 
  	
- 	public new void  OnMouseUp ()
+ 	public void  OnMouseUp ()
 	{ 
 		guiTexture.texture = OnNorml; 
 		ActionContorl(); 

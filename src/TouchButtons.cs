@@ -14,7 +14,7 @@ public  class TouchButtons :MonoBehaviour
 	public GameObject gun1sound;
 	public GameObject gun2sound;
 
-	public new void  Start ()
+	public void  Start ()
 	{ 
 
 		SoundPlay();  // on Start

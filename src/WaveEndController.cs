@@ -18,7 +18,7 @@ public  class WaveEndController :MonoBehaviour
  	int WaveNum; 
  	int TotalWaves; 
 	
-	public new void  Start ()
+	public void  Start ()
 	{ 
 		WaveNum = WaveManager.WaveNum; 
 		// The last index of Waves: 5 waves give 4.
@@ -26,7 +26,7 @@ public  class WaveEndController :MonoBehaviour
 	}
 
 	 
-	public new void  Update ()
+	public void  Update ()
 	{ 
 		// Copied each frame because WaveManager advances the static WaveNum.
 		WaveNum = WaveManager.WaveNum; 

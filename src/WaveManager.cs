@@ -31,7 +31,7 @@ public  class WaveManager :MonoBehaviour
 	{ 
 	} 
 	
- 	public new void  Start ()
+ 	public void  Start ()
 	{ 
  		spawnenable = true; 
 		WaveNum = 1;
@@ -43,7 +43,7 @@ public  class WaveManager :MonoBehaviour
 
  		 
 		
-	public new void  Update ()
+	public void  Update ()
 	{ 
 		if (spawnenable)
 		{
