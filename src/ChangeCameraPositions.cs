@@ -106,6 +106,5 @@ public class ChangeCameraPositions : MonoBehaviour
     }
     public void HideLastStory()
     {
-        Transform toHide=null;
     }
 }

@@ -97,8 +97,7 @@ public class Enemy : MonoBehaviour
     }
     public IEnumerator FireBullet()
     {
-        Transform RayPoint = null;
-        RayPoint = gameObject.transform.FindChild("RayPoint");
+        Transform RayPoint = gameObject.transform.FindChild("RayPoint");
         Instantiate(bullet,
             RayPoint.position + (playerPosition.position - RayPoint.position).normalized,
             RayPoint.rotation);

@@ -12,10 +12,10 @@ public class EnemyRaycaster  : MonoBehaviour
     public RaycastHit hitt;
 	public virtual void  Start (){}
 	public virtual void  Update (){
-		float _distance = Vector3.Distance(target.transform.position, gameObject.transform.position);
+		float distance = Vector3.Distance(target.transform.position, gameObject.transform.position);
 		// Outside Range, Idle and ShootingAvailable false are sent upward every frame. Receivers
 		// get no change-only event.
-		if (_distance < Range) {
+		if (distance < Range) {
 			transform.LookAt (target.transform);
 			gameObject.transform.rotation = Quaternion.Slerp(gameObject.transform.rotation,Quaternion.LookRotation(target.transform.position - gameObject.transform.position), 3* Time.deltaTime);
 			MoveRay();
@@ -25,10 +25,7 @@ public class EnemyRaycaster  : MonoBehaviour
 		}
 	}
 	public virtual void  MoveRay (){
-		Vector3 Direction=Vector3.zero;
-		Direction= target.transform.position-transform.position;
-		Vector3 vay=Vector3.zero;
-		vay=new Vector3(transform.position.x, transform.position.y+0,transform.position.z);
+		Vector3 Direction= target.transform.position-transform.position;
 		// The ray reaches 1000 units on layerMask. Firing starts only when the first hit is tagged
 		// Player, so any obstacle in between blocks it.
 		if ((Physics.Raycast (transform.position, Direction, out hitt, 1000, layerMask))) {

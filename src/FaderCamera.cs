@@ -70,8 +70,7 @@ public class FaderCamera : MonoBehaviour
         }
     }
     public virtual IEnumerator  GivePauseAndChangeCamera (){
-		ChangeCameraPositions cameraChange = null;
-		cameraChange = (ChangeCameraPositions)GetComponent(typeof(ChangeCameraPositions));
+		ChangeCameraPositions cameraChange = GetComponent<ChangeCameraPositions>();
 		// The camera changes at once. The wait after it delays nothing.
 		cameraChange.ChangePosition();
 		yield return new WaitForSeconds(1);

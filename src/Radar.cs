@@ -57,9 +57,6 @@ public class Radar : MonoBehaviour
         GameObject  [] enemyList = GameObject.FindGameObjectsWithTag(enemyTag);
 
  
-        float margin = Mathf.Infinity;
-        Vector3 pos = transform.position;
-
         Texture textureToUse;
         Enemy script;
 
