@@ -88,7 +88,7 @@ public class ChangeCameraPositions : MonoBehaviour
         // active here.
         GameObject.Find("SkipBtn").active=false;
         GameObject.Find("Story").active = false;
-             ((FaderCamera)GetComponent(typeof(FaderCamera))).enabled=false;
+             GetComponent<FaderCamera>().enabled=false;
         HideLastStory();
         
     }
@@ -97,7 +97,7 @@ public class ChangeCameraPositions : MonoBehaviour
      public void EnableControlsDirect()
     {
         Controls.SetActive(true);
-        ((FaderCamera)GetComponent(typeof(FaderCamera))).enabled=false;
+        GetComponent<FaderCamera>().enabled=false;
         HideLastStory();
         // Jumps straight to the final view that stepping through ChangePosition ends on.
         this.gameObject.transform.position = cameraPositions[TotalPositions];

@@ -73,12 +73,12 @@ public class Controller : MonoBehaviour
 	GameObject[] soundObjects = GameObject.FindGameObjectsWithTag("Sound");
 	if(!soundOn){
 		for(int i=0; i<soundObjects.Length; i++){
-			((AudioSource)soundObjects[i].GetComponent(typeof(AudioSource))).audio.volume= 0.6f;
+			soundObjects[i].GetComponent<AudioSource>().volume= 0.6f;
 		}
 	}
 	else{
 		for(int j=0; j<soundObjects.Length; j++){
-			((AudioSource)soundObjects[j].GetComponent(typeof(AudioSource))).audio.volume=0;
+			soundObjects[j].GetComponent<AudioSource>().volume=0;
 		}
 	}
 }

@@ -37,7 +37,7 @@ public class Enemy : MonoBehaviour
 
   public void Awake()
     {
-        animController = (EnemyAnimationController) GetComponent(typeof(EnemyAnimationController));
+        animController = GetComponent<EnemyAnimationController>();
     }
 
     // Use this for initialization
@@ -150,7 +150,7 @@ public class Enemy : MonoBehaviour
         Instantiate(tankExplsoion, transform.position, transform.rotation);
         gameObject.tag = "Untagged";
 
-        ((Enemy)gameObject.GetComponent(typeof(Enemy))).enabled = false;
+        gameObject.GetComponent<Enemy>().enabled = false;
 
     }
 }

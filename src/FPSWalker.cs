@@ -30,7 +30,7 @@ public class FPSWalker : MonoBehaviour
         // Gravity accumulates every step; inside FixedUpdate, Time.deltaTime is the fixed step.
         moveDirection.y -= gravity * Time.deltaTime;
 
-        CharacterController controller = GetComponent(typeof(CharacterController)) as CharacterController;
+        CharacterController controller = GetComponent<CharacterController>();
         CollisionFlags flags = controller.Move(moveDirection * Time.deltaTime);
         // Grounded comes only from a collision below during this Move.
         grounded = (flags & CollisionFlags.Below) != 0;

@@ -10,7 +10,7 @@ public class HelicopterFanMove : MonoBehaviour
     /// <summary>
     /// Searches direct children only; the child must be named Blades.
     /// </summary>
-    public virtual void Start() => this.Blades = (Transform)this.transform.FindChild("Blades");
+    public virtual void Start() => this.Blades = this.transform.FindChild("Blades");
     public virtual void Update() => this.RotateBlades();
     /// <summary>
     /// Turns 20 degrees each frame, so the spin speed follows the frame rate.

@@ -14,7 +14,7 @@ public class LookTowards  : MonoBehaviour
 		transform.rotation = Quaternion.Slerp(transform.rotation, _lookRotation, Time.deltaTime*RotationSpeed);
 	}
 	public virtual void  StopLooking (){
-		((LookTowards)gameObject.GetComponent(typeof(LookTowards))).enabled=(false);
+		gameObject.GetComponent<LookTowards>().enabled=false;
 		Debug.Log("Stopped");
 	}
 	public virtual void  Main (){}

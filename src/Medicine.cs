@@ -11,7 +11,7 @@ public class Medicine  : MonoBehaviour
 	/// </summary>
 	public virtual void  OnTriggerEnter ( Collider other  ){
 		if (other.gameObject.tag == "Player"){
-			((PlayerHealth)other.gameObject.GetComponent(typeof(PlayerHealth))).Medicine();
+			other.gameObject.GetComponent<PlayerHealth>().Medicine();
 			// Destroyed right away, so each pickup heals once.
 			Destroy(gameObject);
 		}

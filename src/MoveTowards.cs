@@ -83,14 +83,14 @@ public class MoveTowards : MonoBehaviour
     }
     public void ActivateComponents()
     {
-      (gameObject.GetComponent(typeof(EnemyAnimationController)) as EnemyAnimationController).idle = "MG_Combat_mode_squat";
+      gameObject.GetComponent<EnemyAnimationController>().idle = "MG_Combat_mode_squat";
      (gameObject.GetComponentInChildren(typeof(EnemyRaycaster)) as EnemyRaycaster).enabled = true;
        
     }
     public IEnumerator StopMoving()
     {
        yield return new WaitForSeconds(timeToStop);
-       (gameObject.GetComponent(typeof(MoveTowards)) as MoveTowards).enabled = false;
+       gameObject.GetComponent<MoveTowards>().enabled = false;
     }
 
     void Main(){}

@@ -83,25 +83,25 @@ public  class PauseMenuBtn :MonoBehaviour
     }
     public void SoundPlay()
     {
-        GameObject[] soundObjs1 = GameObject.FindGameObjectsWithTag("Sound");
+        GameObject[] soundObjs = GameObject.FindGameObjectsWithTag("Sound");
 
         if (soundOn == false)
         {
 
-            for (int i = 0; i < soundObjs1.Length; i++)
+            for (int i = 0; i < soundObjs.Length; i++)
             {
 
-                (soundObjs1[i].GetComponent(typeof(AudioSource)) as AudioSource).audio.volume = 0.6f;
+                soundObjs[i].GetComponent<AudioSource>().volume = 0.6f;
 
             }
         }
         else
         {
 
-            for (int i = 0; i < soundObjs1.Length; i++)
+            for (int i = 0; i < soundObjs.Length; i++)
             {
 
-                (soundObjs1[i].GetComponent(typeof(AudioSource)) as AudioSource).audio.volume = 0f;
+                soundObjs[i].GetComponent<AudioSource>().volume = 0f;
             }
 
         }

@@ -24,7 +24,7 @@ public class PlayerHealth : MonoBehaviour  {
 	
 	void Start ()
 	{
-		(healthBar.gameObject.GetComponent(typeof(GUITexture)) as GUITexture).guiTexture.texture = healthBarList[10];
+		healthBar.guiTexture.texture = healthBarList[10];
 	}
 
 	void Update()
@@ -35,7 +35,7 @@ public class PlayerHealth : MonoBehaviour  {
 		}
 		else if(health <= 0)
 		{
-			(healthBar.gameObject.GetComponent(typeof(GUITexture)) as GUITexture).guiTexture.texture = healthBarList[0];
+			healthBar.guiTexture.texture = healthBarList[0];
 		}
 			
 	}
@@ -49,7 +49,7 @@ public class PlayerHealth : MonoBehaviour  {
 
 		if(intToStrHealth.Length > 0)
 		{
-            (healthBar.gameObject.GetComponent(typeof(GUITexture)) as GUITexture).guiTexture.texture = healthBarList[int.Parse(intToStrHealth)];
+            healthBar.guiTexture.texture = healthBarList[int.Parse(intToStrHealth)];
 		}
 	}
 

@@ -66,7 +66,7 @@ public class Radar : MonoBehaviour
             if (checkAIscript)
             {
                 //getting the script attached to the enemy to access its variables
-                script = (Enemy) go.GetComponent("Enemy");
+                script = go.GetComponent<Enemy>();
                 // With checkAIscript on, every tagged object must carry an Enemy component.
                 // Enemies allowed to shoot get the chasing blip.
                 if(script.isShootingAvailable)

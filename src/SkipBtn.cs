@@ -38,7 +38,7 @@ public  class SkipBtn :MonoBehaviour
 	{ 
 			skipBtnObj.SetActive(false); 
 			Story.SetActive(false); 
-			(GameObject.Find("Camera").GetComponent(typeof(FaderCamera)) as FaderCamera).enabled = false; 
+			GameObject.Find("Camera").GetComponent<FaderCamera>().enabled = false; 
 			MainMenuBtn.SetActive(true); 
 		} 
 		else if (PlayerPrefs.GetInt("objSelect") == 0)
@@ -83,7 +83,7 @@ public  class SkipBtn :MonoBehaviour
 		if (btnName == BtnN.SkipBtn)
 	{ 
  			Story.SetActive(false); 
- 			(GameObject.Find("Camera").GetComponent(typeof(FaderCamera)) as FaderCamera).enabled = false; 
+ 			GameObject.Find("Camera").GetComponent<FaderCamera>().enabled = false; 
  			skipBtnObj.SetActive(false); 
 			Debug.Log("skip"); 
 			MainMenuBtn.SetActive(true); 

@@ -23,21 +23,21 @@ public  class TouchButtons :MonoBehaviour
 	
 	public void  SoundPlay ()
 	{
-	    GameObject[] soundObjs1 = GameObject.FindGameObjectsWithTag("Sound");
+	    GameObject[] soundObjs = GameObject.FindGameObjectsWithTag("Sound");
 		// A Sound preference of 0 means on: tagged sources get 0.6, gun sounds 0.4.
 		if (PlayerPrefs.GetInt("Sound") == 0) {
-			for (int i = 0; i < soundObjs1.Length; i++) {
-				(soundObjs1[i].GetComponent(typeof(AudioSource)) as AudioSource).audio.volume = 0.6f;
+			for (int i = 0; i < soundObjs.Length; i++) {
+				soundObjs[i].GetComponent<AudioSource>().volume = 0.6f;
 			}
-			(gun1sound.GetComponent(typeof(AudioSource)) as AudioSource).audio.volume = 0.4f;
-			(gun2sound.GetComponent(typeof(AudioSource)) as AudioSource).audio.volume = 0.4f;
+			gun1sound.GetComponent<AudioSource>().volume = 0.4f;
+			gun2sound.GetComponent<AudioSource>().volume = 0.4f;
 		} else {
-			for (int i = 0; i < soundObjs1.Length; i++) {
-				(soundObjs1[i].GetComponent(typeof(AudioSource)) as AudioSource).audio.volume = 0;
+			for (int i = 0; i < soundObjs.Length; i++) {
+				soundObjs[i].GetComponent<AudioSource>().volume = 0;
 
 			}
-			(gun1sound.GetComponent(typeof(AudioSource)) as AudioSource).audio.volume = 0;
-			(gun2sound.GetComponent(typeof(AudioSource)) as AudioSource).audio.volume = 0;
+			gun1sound.GetComponent<AudioSource>().volume = 0;
+			gun2sound.GetComponent<AudioSource>().volume = 0;
 		} 
 	}
 	

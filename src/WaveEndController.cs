@@ -22,7 +22,7 @@ public  class WaveEndController :MonoBehaviour
 	{ 
 		WaveNum = WaveManager.WaveNum; 
 		// The last index of Waves: 5 waves give 4.
-		TotalWaves = ((WaveManager)WaveManagerObj.gameObject.GetComponent(typeof(WaveManager))).Waves.Length - 1; 
+		TotalWaves = WaveManagerObj.GetComponent<WaveManager>().Waves.Length - 1; 
 	}
 
 	 

@@ -38,7 +38,7 @@ public  class WaveManager :MonoBehaviour
 		// Waves[1] is the first wave; this class never activates element 0, so Waves needs at
 		// least two entries.
 		Waves[WaveNum].SetActive(true);
-		phealth = (GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(PlayerHealth)) as PlayerHealth);
+		phealth = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerHealth>();
 	} 
 
  		 
