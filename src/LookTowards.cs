@@ -7,7 +7,7 @@ public class LookTowards  : MonoBehaviour
     public Quaternion _lookRotation;
     public Vector3 _direction;
 	public virtual void  Update (){
-		_direction = (Target.gameObject.transform.position - transform.position).normalized;
+		_direction = (Target.transform.position - transform.position).normalized;
 		_lookRotation = Quaternion.LookRotation(_direction);
 		// Eases toward the target. RotationSpeed 3 at 60 fps covers 5% of the remaining angle per
 		// frame.

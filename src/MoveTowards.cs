@@ -40,7 +40,7 @@ public class MoveTowards : MonoBehaviour
        if(towardsTarget)
        {
           Vector3 check = target - transform.position;
-          if (check==new Vector3(0,0,0))
+          if (check==Vector3.zero)
           {
               towardsTarget = false;
               towardsInitial = true;
@@ -60,7 +60,7 @@ public class MoveTowards : MonoBehaviour
            // The return point is the target shifted 50 units along +z; the object is destroyed on
            // reaching it.
            Vector3 check1 = target+new Vector3(0,0,50)- transform.position;
-          if (check1==new Vector3(0,0,0))
+          if (check1==Vector3.zero)
           {
               Die();
           }

@@ -90,9 +90,9 @@ public class Radar : MonoBehaviour
         float z = centerpos.z - miniMapPos.z;
         // Bearing in degrees from the center object to the enemy, minus the center object's yaw so
         // the radar turns with it.
-        float statingDegree = Mathf.Atan2(x, z) * 180 / Mathf.PI - 270 - centerObject.eulerAngles.y;
-		float mx = intendedMarginInMap * Mathf.Cos(statingDegree * (Mathf.PI / 180));
-        float mz = intendedMarginInMap * Mathf.Sin(statingDegree * (Mathf.PI / 180));
+        float statingDegree = Mathf.Atan2(x, z) * Mathf.Rad2Deg - 270 - centerObject.eulerAngles.y;
+		float mx = intendedMarginInMap * Mathf.Cos(statingDegree * Mathf.Deg2Rad);
+        float mz = intendedMarginInMap * Mathf.Sin(statingDegree * Mathf.Deg2Rad);
 
         // Converts the world offset to pixels using the same factor as the range test below.
         mx *= mapScale;

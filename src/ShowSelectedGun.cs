@@ -39,19 +39,19 @@ public class ShowSelectedGun : MonoBehaviour
 		if (weaponManager.index == 0)
         {
             GunDisplay.guiTexture.texture = Weapon0;
-            GunDisplay.gameObject.transform.localScale = new Vector3(0.04573914f, 0.04009885f, 1.590164f);
+            GunDisplay.transform.localScale = new Vector3(0.04573914f, 0.04009885f, 1.590164f);
         }
         else if (weaponManager.index == 1)
         {
             GunDisplay.guiTexture.texture = Weapon1;
-            GunDisplay.gameObject.transform.localScale = new Vector3(0.06198259f, 0.04009885f, 1.590164f);
+            GunDisplay.transform.localScale = new Vector3(0.06198259f, 0.04009885f, 1.590164f);
 
 
         }
         else if (weaponManager.index == 2)
         {
             GunDisplay.guiTexture.texture = Weapon2;
-            GunDisplay.gameObject.transform.localScale = new Vector3(0.06051688f, 0.04009885f, 1.590164f);
+            GunDisplay.transform.localScale = new Vector3(0.06051688f, 0.04009885f, 1.590164f);
         }
 	}
 

@@ -78,7 +78,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float PI = MathF.PI;
-		public const float Infinity = float.PositiveInfinity;
 		public const float Deg2Rad = PI / 180, Rad2Deg = 180 / PI;
 		public static float Clamp01(float v) => Math.Clamp(v, 0, 1);
 		public static float Atan2(float y, float x) => MathF.Atan2(y, x);
