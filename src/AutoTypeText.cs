@@ -37,7 +37,6 @@ public class AutoTypeText : MonoBehaviour
 	// string word and then add it to the textfield
 	public IEnumerator TypeText () 
 	{
-		int i=0;
 		foreach (char letter in word.ToCharArray()) 
 		{
 			guiText.text += letter;
@@ -46,7 +45,6 @@ public class AutoTypeText : MonoBehaviour
 			if (PlayerPrefs.GetInt("Music") == 0 && sound) 
 				audio.PlayOneShot(sound);
 			yield return new WaitForSeconds (letterPause);
-			i++;
 		}
 	}
 }

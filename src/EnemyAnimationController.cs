@@ -22,7 +22,7 @@ public class EnemyAnimationController  : MonoBehaviour
 	}
 	public virtual void  Start (){
 		if (isOnStart) {
-			anim[(before)].wrapMode = (WrapMode.Once);
+			anim[before].wrapMode = WrapMode.Once;
 			anim.Play(before);
 		} else anim.Play(idle);
 	}

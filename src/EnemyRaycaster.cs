@@ -28,7 +28,7 @@ public class EnemyRaycaster  : MonoBehaviour
 		Vector3 Direction= target.transform.position-transform.position;
 		// The ray reaches 1000 units on layerMask. Firing starts only when the first hit is tagged
 		// Player, so any obstacle in between blocks it.
-		if ((Physics.Raycast (transform.position, Direction, out hitt, 1000, layerMask))) {
+		if (Physics.Raycast (transform.position, Direction, out hitt, 1000, layerMask)) {
 			        Debug.DrawRay (transform.position, Direction);
 			if (hitt.collider.gameObject.tag == "Player") {
 				StartCoroutine(WaitForRayCast());

@@ -4,8 +4,6 @@ using UnityEngine;
 public  class SM_destroyThisTimed :MonoBehaviour 
 {
  	public float destroyTime = 5;
-    public SM_destroyThisTimed()
-    {}
 
  	
  	public void  Start ()

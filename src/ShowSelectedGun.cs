@@ -13,15 +13,11 @@ public class ShowSelectedGun : MonoBehaviour
     Texture currentWeapon;
 
     float fixSize;
-    public ShowSelectedGun ()
-    {}
 
     public void  Awake ()
     {
-        {
-            // Awake requires an object tagged "WeaponManager" carrying a WeaponManager component.
-            weaponManager = GameObject.FindWithTag("WeaponManager").GetComponent<WeaponManager>();
-        }
+        // Awake requires an object tagged "WeaponManager" carrying a WeaponManager component.
+        weaponManager = GameObject.FindWithTag("WeaponManager").GetComponent<WeaponManager>();
     }
 	// Use this for initialization
     public void  Start ()

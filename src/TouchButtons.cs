@@ -87,7 +87,6 @@ public  class TouchButtons :MonoBehaviour
 	
 	public void  ActionContorlOnLongPress ()
 	{
-		;
 	}
 	
 	public void  ActionContorlSinglePress ()

@@ -3,8 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public  class WaveIntro :MonoBehaviour 
 {
-    public WaveIntro ()
-    {}
 
 
 	/// <summary>

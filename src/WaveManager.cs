@@ -27,9 +27,6 @@ public  class WaveManager :MonoBehaviour
  	[System.NonSerialized]
 	public static bool isWaveComplete ;  
 	public bool nextwave; 
-	static WaveManager ()
-	{ 
-	} 
 	
  	public void  Start ()
 	{ 
