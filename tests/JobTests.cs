@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-/// <summary>One test a job of DESIGN.md, run from the start with typed commands.</summary>
+/// <summary>One test for each job of the game, run from the start with typed commands.</summary>
 public class JobTests
 {
 	const string Proceed = "send Wave1 Proceed";
