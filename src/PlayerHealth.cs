@@ -95,11 +95,11 @@ public class PlayerHealth : MonoBehaviour  {
 
 	public void PlayerDie()
 	{
-		if(FindObjectOfType(typeof(WaveManager)))
+		if(FindObjectOfType<WaveManager>())
 		{
 
 
-			(FindObjectOfType(typeof(WaveManager)) as WaveManager).ActionToPerformAfterWaveOver(false);
+			FindObjectOfType<WaveManager>().ActionToPerformAfterWaveOver(false);
 		}
 	}
     void Main() { }

@@ -64,9 +64,9 @@ public  class WaveEndController :MonoBehaviour
 	{
 		// Next only works while the following index exists: WaveNum 3 with TotalWaves 4 advances,
 		// WaveNum 4 does not.
-		if (btn_type == "NextBtn" && (FindObjectOfType(typeof(WaveManager)) as WaveManager)  && WaveNum + 1 <= TotalWaves)
+		if (btn_type == "NextBtn" && FindObjectOfType<WaveManager>()  && WaveNum + 1 <= TotalWaves)
 	{ 
-			(FindObjectOfType(typeof(WaveManager)) as WaveManager).NextWave(); 
+			FindObjectOfType<WaveManager>().NextWave(); 
             // Requires an object tagged "Helicopter".
             GameObject.FindGameObjectWithTag("Helicopter").SendMessage("Resume", true, SendMessageOptions.DontRequireReceiver);
             

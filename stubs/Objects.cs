@@ -32,7 +32,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj, float t = 0) => Engine.destroys.Add((obj, Time.time + t));
 
-		public static Object FindObjectOfType(Type type) => Engine.Live().FirstOrDefault(type.IsInstanceOfType);
+		public static T FindObjectOfType<T>() where T : Component => Engine.Live().OfType<T>().FirstOrDefault();
 
 		/// <summary>Copies a game object with its children and components; references inside the copy point at the copy.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
